@@ -72,6 +72,8 @@ namespace ValidatorLibWrapper
             }
         }
 
+        ~CValidatorLibWrapper() { Dispose(false); }
+
         public void Dispose()
         {
             Dispose(true);
