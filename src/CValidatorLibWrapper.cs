@@ -14,10 +14,9 @@ namespace ValidatorLibWrapper
 
         private unsafe void Cleanup()
         {
-            CValidatorLib* cPtr = m_impl;
-            if (cPtr != null)
+            CValidatorLib* c = m_impl;
+            if (c != null)
             {
-                CValidatorLib* c = cPtr;
                 // DestroyInstance must run while the object still exists, so it comes before
                 // Delete frees it.
                 DestroyInstance(c);
@@ -47,10 +46,9 @@ namespace ValidatorLibWrapper
 
         private unsafe void Cleanup2()
         {
-            CValidatorLib* cPtr = m_impl;
-            if (cPtr != null)
+            CValidatorLib* c = m_impl;
+            if (c != null)
             {
-                CValidatorLib* c = cPtr;
                 DestroyInstance(c);
                 Delete(c);
                 m_impl = null;
