@@ -60,7 +60,7 @@ namespace ValidatorLibWrapper
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Both branches release the native object the same way.
-            if (disposing == true)
+            if (disposing)
             {
                 Cleanup();
             }
