@@ -44,7 +44,7 @@ namespace ValidatorLibWrapper
         //
         //
 
-        private unsafe void Cleanup2()
+        private unsafe void CleanupOnFinalize()
         {
             CValidatorLib* c = m_impl;
             if (c != null)
@@ -66,7 +66,7 @@ namespace ValidatorLibWrapper
             }
             else
             {
-                Cleanup2();
+                CleanupOnFinalize();
             }
         }
 
